@@ -24,13 +24,11 @@ namespace Launcher.Common.Utilities
         public static int ToIsoWeekYear(this DateTime date)
         {
             var day = CultureInfo.InvariantCulture.Calendar.GetDayOfWeek(date);
-            if (day >= DayOfWeek.Monday && day <= DayOfWeek.Wednesday)
-            {
-                date = date.AddDays(3);
-            }
+            // Moves to the Thursday of the date's Monday-to-Sunday week.
+            date = date.AddDays(3 - ((int)day + 6) % 7);
 
-            // Year of the shifted date, so a Monday to Wednesday that falls in the next year's
-            // week 1 counts toward that year.
+            // An ISO week belongs to the year of its Thursday, so the first days of January can
+            // count toward the year before and the last days of December toward the next.
             return date.Year;
         }
     }
