@@ -59,7 +59,9 @@ namespace Launcher.Common.Utilities
                 result = defaultValue;
                 var created = rk.CreateSubKey(SUB_KEY_PATH);
                 created?.SetValue(key, defaultValue);
+                created?.Dispose();
             }
+            skip?.Dispose();
             return result;
         }
 
@@ -107,6 +109,7 @@ namespace Launcher.Common.Utilities
             // existing values.
             var skip = rk.CreateSubKey(SUB_KEY_PATH);
             skip?.SetValue(key, value);
+            skip?.Dispose();
         }
 
         /// <summary>
