@@ -51,9 +51,9 @@ namespace Launcher.Common.Utilities
             var result = "";
             var rk = Microsoft.Win32.Registry.CurrentUser;
             // Opened read-only, which is enough for GetValue.
-            var skip = rk.OpenSubKey(SUB_KEY_PATH);
-            if (skip != null)
-                result = (skip.GetValue(key) ?? defaultValue).ToString();
+            var subKey = rk.OpenSubKey(SUB_KEY_PATH);
+            if (subKey != null)
+                result = (subKey.GetValue(key) ?? defaultValue).ToString();
             else
             {
                 result = defaultValue;
@@ -61,7 +61,7 @@ namespace Launcher.Common.Utilities
                 created?.SetValue(key, defaultValue);
                 created?.Dispose();
             }
-            skip?.Dispose();
+            subKey?.Dispose();
             return result;
         }
 
@@ -107,9 +107,9 @@ namespace Launcher.Common.Utilities
             var rk = Microsoft.Win32.Registry.CurrentUser;
             // CreateSubKey opens the key for writing if it already exists, so this also updates
             // existing values.
-            var skip = rk.CreateSubKey(SUB_KEY_PATH);
-            skip?.SetValue(key, value);
-            skip?.Dispose();
+            var subKey = rk.CreateSubKey(SUB_KEY_PATH);
+            subKey?.SetValue(key, value);
+            subKey?.Dispose();
         }
 
         /// <summary>
