@@ -14,12 +14,10 @@ namespace LauncherApp.Logging
         /// </summary>
         public static void InitializeLogger()
         {
-            var path = LogFilePath;
-
             Log.Logger = new LoggerConfiguration()
                 .MinimumLevel.ControlledBy(levelSwitch)
                 .WriteTo.File(
-                    path 
+                    LogFilePath
                     , outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level}] {Message}{NewLine}{Exception}" ,
                     fileSizeLimitBytes: 1073741824)
                     .CreateLogger();

@@ -17,8 +17,7 @@ namespace Launcher.Common.Utilities
             }
 
             // Return the week of our adjusted day
-            var weekOfYear = CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
-            return weekOfYear;
+            return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
         public static int ToIsoWeekYear(this DateTime date)

@@ -93,11 +93,10 @@ namespace Launcher.Common.Utilities
         public static List<string> GetList(string key)
         {
             var result = new List<string>();
-            var str = GetSetting(key);
-            if (!string.IsNullOrWhiteSpace(str))
+            var value = GetSetting(key);
+            if (!string.IsNullOrWhiteSpace(value))
             {
-                var split = str.Split(SPLIT_CHAR);
-                result.AddRange(split);
+                result.AddRange(value.Split(SPLIT_CHAR));
             }
             return result;
         }
@@ -118,8 +117,7 @@ namespace Launcher.Common.Utilities
         /// </summary>
         public static void SetList(string key, IEnumerable<string> values)
         {
-            var str = string.Join(SPLIT_STR, values);
-            SetSetting(key, str);
+            SetSetting(key, string.Join(SPLIT_STR, values));
         }
     }
 }
